@@ -1,0 +1,16 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class animationcomplete : MonoBehaviour {
+
+	public animationcomplete()
+	{
+		
+	}
+	public void Show()
+	{
+        // The Unity ad shows only when ready; GamePlay loads either way.
+        _forEachAdPlugin.Instance.ShowInterstitialUnity();
+		SceneManager.LoadScene("GamePlay");
+	}
+}

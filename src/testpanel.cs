@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class testpanel : MonoBehaviour {
+
+	public testpanel()
+	{
+		
+	}
+	void Start () {
+	}
+}
