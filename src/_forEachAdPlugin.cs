@@ -139,6 +139,12 @@ public class _forEachAdPlugin : MonoBehaviour
 
 	void InitBannerTop ()
 	{
+		Debug.Log ("Banner Top For IOS");
+		bannerTop = new BannerView (bannerIOS, AdSize.Banner, AdPosition.Top);
+
+		AdRequest request = GetRequest ();
+
+		bannerTop.LoadAd (request);
 	}
 
 	void InitBannerLeft ()

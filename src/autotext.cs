@@ -11,7 +11,7 @@ public class autotext : MonoBehaviour {
 		
 	}
 	void Start () {
-		StartCoroutine("Display");
+		StartCoroutine(Display(1f));
 
 	}
 	/// <summary>

@@ -1,0 +1,6 @@
+// Which ad unit ids _forEachAdPlugin uses: Testing puts in the test ids, Live keeps the ones set in the scene.
+public enum GameMode
+{
+    Testing,
+    Live
+}
