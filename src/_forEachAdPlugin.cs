@@ -139,18 +139,26 @@ public class _forEachAdPlugin : MonoBehaviour
 
 	void InitBannerTop ()
 	{
+		#if !UNITY_ANDROID
 		Debug.Log ("Banner Top For IOS");
 		bannerTop = new BannerView (bannerIOS, AdSize.Banner, AdPosition.Top);
 
 		AdRequest request = GetRequest ();
 
 		bannerTop.LoadAd (request);
+		#endif
 	}
 
 	void InitBannerLeft ()
 	{
+		string bannerId = bannerIOS;
+
+		#if UNITY_ANDROID
 		Debug.Log ("Banner Left For Andriod");
-		bannerLeft = new BannerView (bannerLeftAndroid, AdSize.Banner, AdPosition.TopLeft);
+		bannerId = bannerLeftAndroid;
+		#endif
+
+		bannerLeft = new BannerView (bannerId, AdSize.Banner, AdPosition.TopLeft);
 
 		AdRequest request = GetRequest ();
 		bannerLeft.LoadAd (request);
@@ -160,8 +168,14 @@ public class _forEachAdPlugin : MonoBehaviour
 
 	void InitBannerRight ()
 	{
+		string bannerId = bannerIOS;
+
+		#if UNITY_ANDROID
 		Debug.Log ("Banner Right For Andriod");
-		bannerRight = new BannerView (bannerRightAndroid, AdSize.Banner, AdPosition.TopRight);
+		bannerId = bannerRightAndroid;
+		#endif
+
+		bannerRight = new BannerView (bannerId, AdSize.Banner, AdPosition.TopRight);
 
 		AdRequest request = GetRequest ();
 
@@ -299,7 +313,7 @@ public class _forEachAdPlugin : MonoBehaviour
 	void InitializeUnityAd ()
 	{
 		Debug.Log ("InitializeUnityAd Called.");
-		Advertisement.Initialize (unityAdId, true);
+		Advertisement.Initialize (unityAdId, gameMode == GameMode.Testing);
 	}
 
 	public bool IsRewardedAvailable ()

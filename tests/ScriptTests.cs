@@ -156,8 +156,8 @@ public class ScriptTests
         string log = Output(() => ads = WakeAds());
         Assert.Same(ads, _forEachAdPlugin.Instance);
         Assert.Contains("AdMob Banner ca-app-pub-3940256099942544/2934735716 shown at Top", log);
-        Assert.Contains("AdMob Banner ca-app-pub-3940256099942544/6300978111 shown at TopLeft", log);
-        Assert.Contains("AdMob Banner ca-app-pub-3940256099942544/6300978111 shown at TopRight", log);
+        Assert.Contains("AdMob Banner ca-app-pub-3940256099942544/2934735716 shown at TopLeft", log);
+        Assert.Contains("AdMob Banner ca-app-pub-3940256099942544/2934735716 shown at TopRight", log);
         Assert.Contains("LoadInterstitialAdmob called", log);
         Assert.Contains("Unity Ads initialized for UnityId in test mode", log);
         Assert.Contains("StartApp splash shown", log);
@@ -169,6 +169,9 @@ public class ScriptTests
             ads.HandleOnAdFailedToLoad(null, new AdFailedToLoadEventArgs());
         });
         Assert.Equal(2, log.Split("StartApp AUTOMATIC banner added at TOP").Length);
+
+        ads.gameMode = GameMode.Live;
+        Assert.DoesNotContain("test mode", Output(ads.LoadAll));
     }
 
     [Fact]
