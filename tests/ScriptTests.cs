@@ -155,7 +155,7 @@ public class ScriptTests
         _forEachAdPlugin ads = null;
         string log = Output(() => ads = WakeAds());
         Assert.Same(ads, _forEachAdPlugin.Instance);
-        Assert.Contains("AdMob Banner ca-app-pub-3940256099942544/2934735716 shown at Top", log);
+        Assert.Contains("AdMob Banner ca-app-pub-3940256099942544/2934735716 shown at Top" + Environment.NewLine, log);
         Assert.Contains("AdMob Banner ca-app-pub-3940256099942544/2934735716 shown at TopLeft", log);
         Assert.Contains("AdMob Banner ca-app-pub-3940256099942544/2934735716 shown at TopRight", log);
         Assert.Contains("LoadInterstitialAdmob called", log);
