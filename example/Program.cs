@@ -19,7 +19,7 @@ title.SendMessage("Start");
 Time.Advance(2f);
 
 Show("Main menu");
-_forEachAdPlugin ads = new GameObject("Ads").AddComponent<_forEachAdPlugin>();
+AdManager ads = new GameObject("Ads").AddComponent<AdManager>();
 ads.gameMode = GameMode.Testing;
 ads.gameObject.SendMessage("Awake");
 Time.Advance(0.5f);

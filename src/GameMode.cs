@@ -1,4 +1,4 @@
-// Which ad unit ids _forEachAdPlugin uses: Testing puts in the test ids, Live keeps the ones set in the scene.
+// Which ad unit ids AdManager uses: Testing puts in the test ids, Live keeps the ones set in the scene.
 public enum GameMode
 {
     Testing,

@@ -10,7 +10,7 @@ public class animationcomplete : MonoBehaviour {
 	public void Show()
 	{
         // The Unity ad shows only when ready; GamePlay loads either way.
-        _forEachAdPlugin.Instance.ShowInterstitialUnity();
+        AdManager.Instance.ShowInterstitialUnity();
 		SceneManager.LoadScene("GamePlay");
 	}
 }

@@ -28,10 +28,10 @@ public class ScriptTests
         return body.AddComponent<Collider>();
     }
 
-    static _forEachAdPlugin WakeAds()
+    static AdManager WakeAds()
     {
-        _forEachAdPlugin.Instance = null;
-        _forEachAdPlugin ads = new GameObject("Ads").AddComponent<_forEachAdPlugin>();
+        AdManager.Instance = null;
+        AdManager ads = new GameObject("Ads").AddComponent<AdManager>();
         ads.gameMode = GameMode.Testing;
         ads.gameObject.SendMessage("Awake");
         return ads;
@@ -148,13 +148,13 @@ public class ScriptTests
     }
 
     [Fact]
-    public void AdPluginAwakeShowsTestBannersAndFallsBackToStartAppOnce()
+    public void AdManagerAwakeShowsTestBannersAndFallsBackToStartAppOnce()
     {
         AdRequest.Fill = false;
         Time.Advance(0f); // lets the failed loads of earlier tests' banners fire before this one starts
-        _forEachAdPlugin ads = null;
+        AdManager ads = null;
         string log = Output(() => ads = WakeAds());
-        Assert.Same(ads, _forEachAdPlugin.Instance);
+        Assert.Same(ads, AdManager.Instance);
         Assert.Contains("AdMob Banner ca-app-pub-3940256099942544/2934735716 shown at Top" + Environment.NewLine, log);
         Assert.Contains("AdMob Banner ca-app-pub-3940256099942544/2934735716 shown at TopLeft", log);
         Assert.Contains("AdMob Banner ca-app-pub-3940256099942544/2934735716 shown at TopRight", log);
@@ -178,7 +178,7 @@ public class ScriptTests
     public void ShowInterstitalTriesAdMobThenUnityAdsThenStartApp()
     {
         AdRequest.Fill = true;
-        _forEachAdPlugin ads = WakeAds();
+        AdManager ads = WakeAds();
         AdRequest.Fill = false;
         Advertisement.Fill = true;
 
@@ -191,7 +191,7 @@ public class ScriptTests
     [Fact]
     public void RewardedVideoLogsFinishedWhenReadyAndFailedWhenNot()
     {
-        _forEachAdPlugin ads = WakeAds();
+        AdManager ads = WakeAds();
         Advertisement.Fill = true;
         Assert.Contains("Video completed -", Output(ads.ShowUnityRewardedVideo));
         Advertisement.Fill = false;
@@ -201,7 +201,7 @@ public class ScriptTests
     [Fact]
     public void NativeAdsShowAsBottomCornerRectanglesAndHide()
     {
-        _forEachAdPlugin ads = WakeAds();
+        AdManager ads = WakeAds();
         string id = "ca-app-pub-3940256099942544/2934735716";
         Assert.Contains("AdMob MediumRectangle " + id + " shown at BottomLeft", Output(ads.ShowNativeleft));
         Assert.Contains("AdMob MediumRectangle " + id + " shown at BottomRight", Output(ads.ShowNativeRight));

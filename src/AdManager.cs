@@ -3,7 +3,7 @@ using GoogleMobileAds.Api;
 using System.Collections.Generic;
 using UnityEngine.Advertisements;
 
-public class _forEachAdPlugin : MonoBehaviour
+public class AdManager : MonoBehaviour
 {
 
 	[Header("Environment")]
@@ -20,7 +20,7 @@ public class _forEachAdPlugin : MonoBehaviour
 
 	bool startAppBannerShown = false;
 	List<string> testDevices = new List<string>();
-	public static _forEachAdPlugin Instance = null;
+	public static AdManager Instance = null;
 
 	[Header("----------------------------------------------------------------")]
 	[Header("Admob")]
