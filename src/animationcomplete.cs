@@ -3,10 +3,6 @@ using UnityEngine.SceneManagement;
 
 public class animationcomplete : MonoBehaviour {
 
-	public animationcomplete()
-	{
-		
-	}
 	public void Show()
 	{
         // The Unity ad shows only when ready; GamePlay loads either way.

@@ -6,10 +6,6 @@ using UnityEngine.SceneManagement;
 public class autotext : MonoBehaviour {
 	string mystring = "this is test panel";
 
-	public autotext()
-	{
-		
-	}
 	void Start () {
 		StartCoroutine(Display(1f));
 

@@ -3,10 +3,6 @@ using UnityEngine.SceneManagement;
 
 public class testpanel : MonoBehaviour {
 
-	public testpanel()
-	{
-		
-	}
 	void Start () {
 	}
 }
